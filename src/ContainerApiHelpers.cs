@@ -11,7 +11,6 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
     using V3 = ContainerCatalog.V3;
     using V1 = ContainerSet.V1;
     using Foundation = ContainerCatalog.Foundation;
-    using Messages = torneTec.SystemDesk.ContainerManager.ContainerApi.Messages;
 
     /// <summary>
     /// Helper functions for the container API.

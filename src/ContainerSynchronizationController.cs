@@ -99,7 +99,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                 // synchronizers. Callers that iterate it repeatedly pay this cost each time.
                 IFileCollection files = new FileCollection();
 
-                foreach (ContainerSynchronizer.Foundation.ContainerSynchronizer containerSynchronizer in this.ContainerSetSynchronizer.Children)
+                foreach (ContainerSynchronizer containerSynchronizer in this.ContainerSetSynchronizer.Children)
                 {
                     foreach (CatalogSynchronizer catalogSynchronizer in containerSynchronizer.Children)
                     {
@@ -269,7 +269,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                 // The target container is only known after ContainerSetSynchronizer.Initialize has
                 // paired source and target containers. That is why this lookup must come after the
                 // Initialize call.
-                ContainerSynchronizer.Foundation.ContainerSynchronizer sourceContainerSynchronizer = (this.ContainerSetSynchronizer.Find(container) as ContainerSynchronizer.Foundation.ContainerSynchronizer);               
+                ContainerSynchronizer sourceContainerSynchronizer = (this.ContainerSetSynchronizer.Find(container) as ContainerSynchronizer);               
 
                 if ((sourceContainerSynchronizer != null)&& (sourceContainerSynchronizer.TargetContainer != null))
                 {                                                                           
@@ -406,7 +406,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         {
             ContainerCatalogXmlDocument containerCatalogXmlDocument;
 
-            foreach (ContainerSynchronizer.Foundation.ContainerSynchronizer containerSynchronizer in this.ContainerSetSynchronizer.Children)
+            foreach (ContainerSynchronizer containerSynchronizer in this.ContainerSetSynchronizer.Children)
             {
                 foreach (CatalogSynchronizer catalogSynchronizer in containerSynchronizer.Children)
                 {

@@ -680,7 +680,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
       if (successfull)
       {
         WorkflowRule = WorkflowManager.GetWorkflowRule(this);
-        if (WorkflowRule != null && WorkflowRule.Operation != WorkflowRuleOperationEnum.None)
+        if (WorkflowRule != null && WorkflowRule.Operation != OperationEnum.None)
         {
           SyncOperation = WorkflowManager.GetSyncOperation(WorkflowRule);
         }

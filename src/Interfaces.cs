@@ -93,7 +93,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         Delete,
         Exclude,
         Replace,
-        Import
+        Import,
+        Undefined
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using torneTec.SystemDesk.ContainerManager.ContainerApi.Catalog;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow;
 

@@ -8,6 +8,7 @@ using System.Xml.Schema;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.Messages;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.Properties;
+using File = System.IO.File;
 
 namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation
 {

@@ -40,6 +40,13 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Fou
         string View { get; set; }
     }
 
+    /// <summary>
+    ///     Interface that must be implemented by the root element of the catalog object model.
+    /// </summary>
+    public interface ICatalogRootElement : ICatalogObject
+    {
+    }
+
     public interface ICatalogObjectBase
     {
         /// <summary>

@@ -293,7 +293,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
             // follows a child element, is passed to the shared format-error handler with the
             // reader still on the unexpected node.
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -569,7 +569,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
                 this.Value = xmlReader.ReadContentAsString();
             }
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -630,14 +630,14 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
                         Aref item = ((Aref)(enumerator.Current));
                         // Child elements are written in the catalog namespace, while ReadFromXml
                         // matches them by local name alone.
-                        xmlWriter.WriteStartElement("AREF", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+                        xmlWriter.WriteStartElement("AREF", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
                         item.WriteAsXml(xmlWriter);
                         xmlWriter.WriteEndElement();
                     }
                     else {
                         if ((enumerator.Current is ArefMoved)) {
                             ArefMoved item = ((ArefMoved)(enumerator.Current));
-                            xmlWriter.WriteStartElement("AREF-MOVED", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+                            xmlWriter.WriteStartElement("AREF-MOVED", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
                             item.WriteAsXml(xmlWriter);
                             xmlWriter.WriteEndElement();
                         }
@@ -719,7 +719,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
             // After the loop, only this element's end tag is accepted. Any other element name
             // stops the loop and is reported here.
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -855,7 +855,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
             // or child between the tags is reported as a format error.
             xmlReader.Read();
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -937,7 +937,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
                 this.Value = xmlReader.ReadContentAsString();
             }
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -990,7 +990,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
                 System.Collections.IEnumerator enumerator = this.L2s.GetEnumerator();
                 while (enumerator.MoveNext()) {
                     L2 item = ((L2)(enumerator.Current));
-                    xmlWriter.WriteStartElement("L-2", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+                    xmlWriter.WriteStartElement("L-2", torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
                     item.WriteAsXml(xmlWriter);
                     xmlWriter.WriteEndElement();
                 }
@@ -1051,7 +1051,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
             // Only this element's end tag may follow the last L-2. Anything else is handed to the
             // format-error handler.
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }
@@ -1133,7 +1133,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
                 this.Value = xmlReader.ReadContentAsString();
             }
             if ((xmlReader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+                torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
             }
         }
     }

@@ -58,7 +58,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			{
 				foreach (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.L2 l2 in L2s)
 				{
-					xmlWriter.WriteStartElement("L-2", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+					xmlWriter.WriteStartElement("L-2", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 					l2.WriteAsXml(xmlWriter);
 					xmlWriter.WriteEndElement();
 				}
@@ -120,7 +120,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			}
 			if (xmlReader.NodeType != global::System.Xml.XmlNodeType.EndElement)
 			{
-				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
 			}
 		}
 	}

@@ -54,7 +54,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			{
 				foreach (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.L10 l10 in L10s)
 				{
-					xmlWriter.WriteStartElement("L-10", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+					xmlWriter.WriteStartElement("L-10", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 					l10.WriteAsXml(xmlWriter);
 					xmlWriter.WriteEndElement();
 				}
@@ -114,7 +114,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			}
 			if (xmlReader.NodeType != global::System.Xml.XmlNodeType.EndElement)
 			{
-				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
 			}
 		}
 	}

@@ -291,55 +291,55 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			base.WriteAsXml(xmlWriter);
 			if (this.RevisionLabel != null)
 			{
-				xmlWriter.WriteStartElement("REVISION-LABEL", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("REVISION-LABEL", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.RevisionLabel.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.RevisionLabelP1 != null)
 			{
-				xmlWriter.WriteStartElement("REVISION-LABEL-P1", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("REVISION-LABEL-P1", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.RevisionLabelP1.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.RevisionLabelP2 != null)
 			{
-				xmlWriter.WriteStartElement("REVISION-LABEL-P2", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("REVISION-LABEL-P2", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.RevisionLabelP2.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.State != null)
 			{
-				xmlWriter.WriteStartElement("STATE", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("STATE", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.State.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.IssuedBy != null)
 			{
-				xmlWriter.WriteStartElement("ISSUED-BY", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("ISSUED-BY", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.IssuedBy.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.TeamMemberRef != null)
 			{
-				xmlWriter.WriteStartElement("TEAM-MEMBER-REF", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("TEAM-MEMBER-REF", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.TeamMemberRef.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.Date != null)
 			{
-				xmlWriter.WriteStartElement("DATE", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("DATE", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.Date.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.CompanyRevisionInfos != null)
 			{
-				xmlWriter.WriteStartElement("COMPANY-REVISION-INFOS", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("COMPANY-REVISION-INFOS", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.CompanyRevisionInfos.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
 			if (this.Modifications != null)
 			{
-				xmlWriter.WriteStartElement("MODIFICATIONS", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+				xmlWriter.WriteStartElement("MODIFICATIONS", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 				this.Modifications.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
@@ -446,7 +446,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			// Anything left here is an unexpected, repeated or out-of-order element.
 			if (xmlReader.NodeType != global::System.Xml.XmlNodeType.EndElement)
 			{
-				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
 			}
 		}
 	}

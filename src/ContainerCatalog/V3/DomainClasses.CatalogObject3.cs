@@ -53,7 +53,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			{
 				foreach (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.DocRevision docRevision in this.DocRevisionCollection)
 				{
-					xmlWriter.WriteStartElement("DOC-REVISION", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.NamespaceUrl);
+					xmlWriter.WriteStartElement("DOC-REVISION", global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.NamespaceUrl);
 					docRevision.WriteAsXml(xmlWriter);
 					xmlWriter.WriteEndElement();
 				}
@@ -114,7 +114,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			}
 			if (xmlReader.NodeType != global::System.Xml.XmlNodeType.EndElement)
 			{
-				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
 			}
 		}
 	}

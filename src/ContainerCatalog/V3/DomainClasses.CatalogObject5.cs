@@ -62,7 +62,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			set
 			{
 				// Null is not in the list, so while checking is on Font cannot be reset to null.
-				if (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.DomainClassHelpers.DisableFacetChecking == false && _fontEnumValues.Contains(value) == false)
+				if (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.DomainClassHelpers.DisableFacetChecking == false && _fontEnumValues.Contains(value) == false)
 				{
 					// Also thrown while reading a FONT attribute with another value, which stops
 					// the read.
@@ -82,7 +82,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			{
 				// Same rule as Font: only the four listed values, and null is rejected while
 				// checking is on.
-				if (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.DomainClassHelpers.DisableFacetChecking == false && _typeEnumValues.Contains(value) == false)
+				if (global::torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.DomainClassHelpers.DisableFacetChecking == false && _typeEnumValues.Contains(value) == false)
 				{
 					throw new torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.CatalogArgumentOutOfRangeException("The value for property E.Type is invalid or out of range. Valid values are: {\"BOLD\", \"ITALIC\", \"PLAIN\", \"BOLDITALIC\"}.");
 				}
@@ -188,7 +188,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 			}
 			if (xmlReader.NodeType != global::System.Xml.XmlNodeType.EndElement)
 			{
-				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
+				torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3.XmlFormatHelpers.HandleXmlFormatError(xmlReader, "EndElement node expected.");
 			}
 		}
 	}

@@ -68,7 +68,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
         {
             get
             {
-                foreach (var item in this)
+                foreach (File item in this)
                 {
                     // Comparison is ordinal and case-sensitive, and the first match wins when
                     // several files share a Value.
@@ -105,7 +105,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
             // The result is a new collection holding the same File objects, not copies; Add
             // re-parents each one to the filtered collection.
             IFileCollection filteredFiles = new FileCollection();
-            foreach (var file in this)
+            foreach (File file in this)
             {
                 // A file is added once per matching entry, so a category given twice adds the file
                 // twice.
@@ -125,7 +125,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
         public IFileCollection FilterByExtension(params string[] extensions)
         {
             IFileCollection filteredFiles = new FileCollection();
-            foreach (var file in this)
+            foreach (File file in this)
             {
                 // FileInfo throws on a null Value or on characters invalid in a path, which aborts
                 // the whole filter.
@@ -147,7 +147,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
         public IFileCollection FilterBySyncOperation(params SyncOperationEnum[] syncOperations)
         {
             IFileCollection filteredFiles = new FileCollection();
-            foreach (var file in this)
+            foreach (File file in this)
             {
                 foreach (var syncOperation in syncOperations)
                 {

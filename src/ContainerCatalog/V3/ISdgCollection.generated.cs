@@ -2,13 +2,6 @@ using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundat
 
 namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 {
-   /// <summary>
-   /// This interface resembles a collection of objects of the type Sdg.
-   /// </summary>
-   /// <remarks>It is used within the API (e.g. as return value for methods).</remarks>
-   public interface ISdgCollection : ICatalogObjectCollection<Sdg>
-   {
-   }
     /// <summary>
     /// This class represents a collection of objects of the type Sdg.
     /// 

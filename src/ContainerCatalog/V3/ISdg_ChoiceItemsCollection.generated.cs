@@ -3,25 +3,6 @@ using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundat
 
 namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 {
-   /// <summary>
-   /// This interface resembles a collection of objects of the type ISdg_ChoiceItem.
-   /// </summary>
-   /// <remarks>It is used within the API (e.g. as return value for methods).</remarks>
-   public interface ISdg_ChoiceItemsCollection : ICatalogObjectCollection<ISdg_ChoiceItem>
-   {
-         /// <summary>
-         /// Gets the value of the Sds property.
-         /// 
-         /// </summary>
-         /// <value>List of all Sds</value>
-         ICatalogObjectCollection<Sd> Sds { get; }
-         /// <summary>
-         /// Gets the value of the Sdgs property.
-         /// 
-         /// </summary>
-         /// <value>List of all Sdgs</value>
-         ICatalogObjectCollection<Sdg> Sdgs { get; }
-   }
     /// <summary>
     /// This class represents a collection of objects of the type ISdg_ChoiceItem.
     /// 

@@ -3,6 +3,27 @@ using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundat
 namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
 {
     /// <summary>
+    ///     Interface that must be implemented by the choice items of an Ablock (Arefs, Files).
+    /// </summary>
+    public interface IAblock_ChoiceItem : ICatalogObject
+    {
+    }
+
+    /// <summary>
+    ///     Interface that must be implemented by the choice items of an Arefs (Aref, ArefMoved).
+    /// </summary>
+    public interface IArefs_ChoiceItem : ICatalogObject
+    {
+    }
+
+    /// <summary>
+    ///     Interface that must be implemented by the choice items of a Remark (P, Verbatim).
+    /// </summary>
+    public interface IRemark_ChoiceItem : ICatalogObject
+    {
+    }
+
+    /// <summary>
     ///     Interface that must be implemented by the Ablock collection.
     /// </summary>
     public interface IAblockCollection : ICatalogObjectCollection<Ablock>

@@ -31,6 +31,22 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerManagementS
 
     
     /// <summary>
+    /// Implemented by every object of this family that reads and writes its own XML.
+    /// </summary>
+    public interface IContainerManagementSettingsObject : IContainerManagementSettingsObjectBase, IXmlFormat, IComparable
+    {
+    }
+
+    
+    /// <summary>
+    /// Implemented by the root element of a document of this family.
+    /// </summary>
+    public interface IContainerManagementSettingsRootElement : IContainerManagementSettingsObject
+    {
+    }
+
+    
+    /// <summary>
     /// Only the non-generic IEnumerable is inherited, so foreach yields object. With LINQ, call
     /// Cast&lt;TT&gt;() or OfType&lt;TT&gt;() first.
     /// </summary>

@@ -31,6 +31,22 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
 
     
     /// <summary>
+    /// Implemented by every object of this family that reads and writes its own XML.
+    /// </summary>
+    public interface IContainerSetObject : IContainerSetObjectBase, IXmlFormat, IComparable
+    {
+    }
+
+    
+    /// <summary>
+    /// Implemented by the root element of a document of this family.
+    /// </summary>
+    public interface IContainerSetRootElement : IContainerSetObject
+    {
+    }
+
+    
+    /// <summary>
     /// Only the non-generic IEnumerable is inherited, so foreach yields object. Use
     /// Cast&lt;TT&gt;() or OfType&lt;TT&gt;() before applying LINQ operators.
     /// </summary>

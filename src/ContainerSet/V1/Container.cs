@@ -7,6 +7,7 @@ using System.Xml;
 using ContainerCatalogV3 = torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundation;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation;
+using IVisitor = torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundation.IVisitor;
 
 namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.V1
 {

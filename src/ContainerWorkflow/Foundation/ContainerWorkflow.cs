@@ -31,6 +31,22 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.Fo
 
     
     /// <summary>
+    /// Implemented by every object of this family that reads and writes its own XML.
+    /// </summary>
+    public interface IContainerWorkflowObject : IContainerWorkflowObjectBase, IXmlFormat, IComparable
+    {
+    }
+
+    
+    /// <summary>
+    /// Implemented by the root element of a document of this family.
+    /// </summary>
+    public interface IContainerWorkflowRootElement : IContainerWorkflowObject
+    {
+    }
+
+    
+    /// <summary>
     /// Only the non-generic IEnumerable is inherited, so enumerated items arrive as object. Use
     /// Cast&lt;TT&gt;() or OfType&lt;TT&gt;() for typed LINQ queries.
     /// </summary>
