@@ -453,6 +453,7 @@ public class CatalogSynchronizer : SynchronizerBase
       case "Container.Name":
       case "Target.Container.Name":
       case "Source.Container.Name":
+      case "ExecutionMode":
       case "TLSubsystemName":
         return true;
       default:

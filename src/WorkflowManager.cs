@@ -125,7 +125,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                     {
                         throw new Exception("Installation of Container Manager is corrupt.");
                     }
-                    codeBase = codeBase.Substring(Uri.UriSchemeFile.Length + Uri.SchemeDelimiter.Length + 1);
+                    codeBase = new Uri(codeBase).LocalPath;
                     string containerApiAssemblyDirectory = new FileInfo(codeBase).DirectoryName;
 
                     // traverse up to the root
@@ -133,7 +133,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                     {
                         // this is the application directory
                     }
-                    else if (containerApiAssemblyDirectory.ToLower().Contains(@"bin\debug") || containerApiAssemblyDirectory.ToLower().Contains(@"bin\release"))
+                    else if (containerApiAssemblyDirectory.ToLower().Contains(Path.Combine("bin", "debug")) || containerApiAssemblyDirectory.ToLower().Contains(Path.Combine("bin", "release")))
                     {
                         containerApiAssemblyDirectory = Directory.GetParent(containerApiAssemblyDirectory).FullName;
                     }
@@ -170,7 +170,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                     string version = FileVersionInfo.GetVersionInfo(moduleDirectory).ProductVersion.ToString();
                     string[] version2 = version.Split('.');
                     string shortVersion = version2[0] + "." + version2[1];
-                    string containerManagementSettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"torneTec\ContainerManager\" + shortVersion + @"\ContainerManagementSettings.xml");
+                    string containerManagementSettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "torneTec", "ContainerManager", shortVersion, "ContainerManagementSettings.xml");
 
                     _containerManagementSettingsXmlDocument = new ContainerManagementSettingsXmlDocument();
                     _containerManagementSettingsXmlDocument.XmlFile = containerManagementSettingsFile;
@@ -287,7 +287,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         {
             get
             {
-                return Path.Combine(ApplicationRoot, @"Config\ContainerWorkflowDefinition.ctw");
+                return Path.Combine(ApplicationRoot, "Config", "ContainerWorkflowDefinition.ctw");
             }
         }
 
@@ -372,7 +372,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
             {
                 // This message context only announces the file that is now used. RemoveIfEmpty is
                 // false so the notice stays even if no further messages are added.
-                IMessageContext workflowDefinitionFileMessage = new StartContextMessageWithFileName("Using workflow definition file", workflowDefinitionFile);
+                IMessageContext workflowDefinitionFileMessage = new StartContextMessageWithFileName("Using workflow definition file", workflowDefinitionFile).Submit();
                 workflowDefinitionFileMessage.RemoveIfEmpty = false;
                 WorkflowDefinitionXmlDocument.XmlFile = workflowDefinitionFile;
             }
@@ -1327,7 +1327,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                 // kept for later calls. The next GetWorkflowRule call then adds a default rule to
                 // it.
                 fallback = WorkflowDefinition.WorkflowRuleSets.AddNew();
-                fallback.Description = Resources.UsingBuiltInFallbackRuleSet;
+                fallback.Description = string.Format(Resources.UsingBuiltInFallbackRuleSet, WorkflowDefinitionFile);
             }
 
             return GetWorkflowRule(fallback, context);
@@ -1411,7 +1411,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
 
                 // This assumes the context is a container, catalog or file synchronizer. For any
                 // other context no rule was created and this throws.
-                fallback.Description = Resources.UsingBuiltInFallbackRule;
+                fallback.Description = string.Format(Resources.UsingBuiltInFallbackRule, WorkflowDefinitionFile);
                 fallback.Operation= OperationEnum.Default;
             }
 
