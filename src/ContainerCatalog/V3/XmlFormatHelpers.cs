@@ -42,7 +42,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
 		public static string NamespaceUrl {
 			get {
 				if (String.IsNullOrEmpty(_namespaceUrl)) {
-					return "http://www.tornetec.example/AsamContainerCatalog/3.0.0";
+					return "http://www.tornetec.de/AsamContainerCatalog/3.0.0";
 				}
 				
 				return _namespaceUrl;

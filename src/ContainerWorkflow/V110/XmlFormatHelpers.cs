@@ -32,7 +32,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
 
 		public static string NamespaceUrl {
 			get {
-				return string.IsNullOrEmpty(_namespaceUrl) ? "http://www.toolvendor.example/ContainerWorkflow/1.1.0" : _namespaceUrl;
+				return string.IsNullOrEmpty(_namespaceUrl) ? "http://www.tornetec.de/ContainerWorkflow/1.1.0" : _namespaceUrl;
 			}
 			set { _namespaceUrl = value; }
 		}
