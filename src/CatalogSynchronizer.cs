@@ -367,6 +367,7 @@ public class CatalogSynchronizer : SynchronizerBase
         messageContext.Parameters[0].Value = "Synchronizing container catalogs and importing files to " + WorkflowManager.ApplicationName;
         break;
       }
+    messageContext.TlMessageText = string.Format("{0} {1}", messageContext.Parameters[0].Value, fileName);
     
     // Cleared again here because Synchronize may run again after Initialize without
     // re-initializing.
@@ -494,11 +495,11 @@ public class CatalogSynchronizer : SynchronizerBase
           }
         if (TargetCatalog != null && TargetCatalog.ShortName != null)
           {
-          return TargetCatalog.ShortName;
+          return TargetCatalog.ShortName.Value;
           }
         if (variable == "Container.Name" && SourceCatalog != null && SourceCatalog.ShortName != null)
           {
-          return SourceCatalog.ShortName;
+          return SourceCatalog.ShortName.Value;
           }
         return null; 
       case "Source.Container.Name":
@@ -508,7 +509,7 @@ public class CatalogSynchronizer : SynchronizerBase
           }
         if (SourceCatalog != null && SourceCatalog.ShortName != null)
           {
-          return SourceCatalog.ShortName;
+          return SourceCatalog.ShortName.Value;
           }
         return null; 
       case "ExecutionMode":

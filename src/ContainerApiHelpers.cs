@@ -169,7 +169,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                             // normalised through FileInfo.FullName so that duplicates spelled
                             // differently are added once.
                             string associatedContainerSetFullFile =
-                                new FileInfo(Path.Combine(containerSetFullDirectory, associatedContainerSetRelativeFile)).FullName;
+                                new FileInfo(Path.Combine(containerSetFullDirectory, associatedContainerSetRelativeFile.Replace('\\', Path.DirectorySeparatorChar))).FullName;
                             if (associatedContainerSetFiles.Contains(associatedContainerSetFullFile) == false)
                             {
                                 associatedContainerSetFiles.Add(associatedContainerSetFullFile);

@@ -22,10 +22,6 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
     {
         bool _isInitialized;
         private bool _isAnalyzed;
-        /// <summary>
-        /// Indicates whether batch mode is used.
-        /// </summary>
-        private bool _batchMode;
         private ContainerSetSynchronizer _containerSetSynchronizer;
 
        /// <summary>       
@@ -42,12 +38,12 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         {
             set
             {
-                _batchMode = value;
+                MessagePool.BatchMode = value;
             }
 
             get
             {
-                return _batchMode;
+                return MessagePool.BatchMode;
             }
         }
 

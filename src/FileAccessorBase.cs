@@ -83,11 +83,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                 if (!String.IsNullOrEmpty(Name))
                 {
                     // A relative Name is resolved against BaseDirectory; forward slashes are then
-                    // turned into backslashes.
+                    // turned into the platform's directory separator.
                     string fileName = UriTools.GetAbsoluteFileName(BaseDirectory, Name);
                     if (!String.IsNullOrEmpty(fileName))
                     {
-                        return fileName.Replace('/', '\\');
+                        return fileName.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar);
                     }
                 }
                 return null;

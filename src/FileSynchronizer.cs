@@ -670,8 +670,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
     }
 
     /// <summary>
-    /// Order matters: the plain diff proposes an operation, a workflow rule with a non-None
-    /// operation then overrides it, and ManageSyncOperations finally rebuilds the allowed list and
+    /// Order matters: the plain diff proposes an operation, a workflow rule whose operation is
+    /// neither None nor Default then overrides it, and ManageSyncOperations finally rebuilds the allowed list and
     /// corrects an operation that is not in it.
     /// </summary>
     public virtual bool Analyze()
@@ -680,7 +680,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
       if (successfull)
       {
         WorkflowRule = WorkflowManager.GetWorkflowRule(this);
-        if (WorkflowRule != null && WorkflowRule.Operation != OperationEnum.None)
+        if (WorkflowRule != null && WorkflowRule.Operation != OperationEnum.None && WorkflowRule.Operation != OperationEnum.Default)
         {
           SyncOperation = WorkflowManager.GetSyncOperation(WorkflowRule);
         }
