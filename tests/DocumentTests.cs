@@ -80,6 +80,20 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
         }
 
         [Fact]
+        public void AMissingCatalogIsDroppedFromTheContainerSetWhenTheQuestionIsAnsweredYes()
+        {
+            InitializeDefaultWorkflow();
+            string folder = CopyData("Source");
+            System.IO.File.Delete(Path.Combine(folder, "Containers/Ecu2/Ecu2.ctlg"));
+            var document = new ContainerSetXmlDocument(Path.Combine(folder, "Source.cts"));
+
+            ContainerApiHelpers.ReadContainerSetXmlFile(document);
+
+            Assert.Equal(1, ((V1.ContainerSetType)document.RootElement).Containers.Count);
+            Assert.DoesNotContain("Ecu2", System.IO.File.ReadAllText(document.XmlFile));
+        }
+
+        [Fact]
         public void WorkflowDefinitionLoadsSavesAndReadsBack()
         {
             var document = new ContainerWorkflowXmlDocument(WorkflowManager.DefaultWorkflowDefinitionFile);

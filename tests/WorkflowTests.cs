@@ -27,6 +27,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             Assert.Equal(WorkflowManager.DefaultWorkflowDefinitionFile, WorkflowManager.WorkflowDefinitionFile);
             Assert.True(System.IO.File.Exists(WorkflowManager.DefaultWorkflowDefinitionFile));
             Assert.Equal(new[] { "ECU" }, WorkflowManager.GetValidContainerCategories(null, ScopeEnum.Undefined));
+            Assert.Equal("ECU", WorkflowManager.GetDefaultContainerCategory(null, ScopeEnum.Undefined));
             Assert.Equal(new[] { "AUTOSAR", "Other" }, WorkflowManager.GetValidFileCategories("/p/Ecu.arxml", ScopeEnum.Undefined));
             Assert.Equal("Code", WorkflowManager.GetDefaultFileCategory("/p/main.h", ScopeEnum.Undefined));
             Assert.Equal("Other", WorkflowManager.GetDefaultFileCategory("/p/readme.txt", ScopeEnum.Undefined));
@@ -40,6 +41,18 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
 
             Assert.False(WorkflowManager.CheckToolName("Unknown"));
             Assert.Contains("Unknown", MessagePool.GetMessageText());
+        }
+
+        [Fact]
+        public void TheOwnerOfANewContainerSetFollowsTheToolFilesBesideIt()
+        {
+            string folder = NewFolder();
+            string containerSet = Path.Combine(folder, "Project.cts");
+            Assert.Equal(WorkflowManager.ApplicationName, WorkflowManager.GetDefaultOwnerOfNewContainerSet(containerSet));
+            System.IO.File.WriteAllText(Path.Combine(folder, "Other.dd"), "");
+            Assert.Equal("TargetLink", WorkflowManager.GetDefaultOwnerOfNewContainerSet(containerSet));
+            System.IO.File.WriteAllText(Path.Combine(folder, "Project.sdp"), "");
+            Assert.Equal("SystemDesk", WorkflowManager.GetDefaultOwnerOfNewContainerSet(containerSet));
         }
 
         static string GetDefaultDirectoryOf(string fileCategory, string fileName)
