@@ -29,6 +29,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             Assert.Equal(new[] { "ECU" }, WorkflowManager.GetValidContainerCategories(null, ScopeEnum.Undefined));
             Assert.Equal("ECU", WorkflowManager.GetDefaultContainerCategory(null, ScopeEnum.Undefined));
             Assert.Equal(new[] { "AUTOSAR", "Other" }, WorkflowManager.GetValidFileCategories("/p/Ecu.arxml", ScopeEnum.Undefined));
+            Assert.Equal(ScopeEnum.Ecu, WorkflowManager.GetDefaultFileCategoryObject("/p/Ecu.arxml", ScopeEnum.Undefined).Scope);
             Assert.Equal("Code", WorkflowManager.GetDefaultFileCategory("/p/main.h", ScopeEnum.Undefined));
             Assert.Equal("Other", WorkflowManager.GetDefaultFileCategory("/p/readme.txt", ScopeEnum.Undefined));
             Assert.Equal("text/a2l", WorkflowManager.GetDefaultFileMimetype("/p/Ecu.A2L", ScopeEnum.Undefined));

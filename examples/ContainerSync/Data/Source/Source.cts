@@ -11,5 +11,4 @@
   <Container Uuid="6c1d0a52-0d2f-4c34-9d9c-1f6f3d2a0002">
     <CatalogFile>Containers/Ecu2/Ecu2.ctlg</CatalogFile>
   </Container>
-  <AssociatedContainerSet>..\..\..\..\..\..\tmp\demo\Target.cts</AssociatedContainerSet>
 </ContainerSet>
