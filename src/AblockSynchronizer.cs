@@ -198,7 +198,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
           foreach (ContainerCatalog.V3.File sourceFile in SourceAblock.Files.FileCollection)
           {
             FileSynchronizer fileSynchronizer = FindFileSynchronizer(sourceFile.Value, sourceFile.S);
-            if (fileSynchronizer == null)
+            if (fileSynchronizer == null || fileSynchronizer.SourceFile != null)
             {
                 fileSynchronizer = new FileSynchronizer(this);
             }
