@@ -186,7 +186,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                     return Container.CatalogFile;
                 }
                 // catalog does not contain a file name, here we return the XmlDocument.
-                return XmlDocument.XmlFile;
+                return XmlDocument != null ? XmlDocument.XmlFile : null;
             }
         }
 
@@ -259,11 +259,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         {
             get
             {
-                CatalogSynchronizer cs = Parent as CatalogSynchronizer;
-                if (cs != null && cs.ContainerSynchronizer != null
-                    && cs.ContainerSynchronizer.ContainerSetSynchronizer != null)
+                ContainerSynchronizer cs = ContainerSynchronizer;
+                if (cs != null && cs.ContainerSetSynchronizer != null)
                 {
-                    ContainerSetSynchronizer csSync = cs.ContainerSynchronizer.ContainerSetSynchronizer;
+                    ContainerSetSynchronizer csSync = cs.ContainerSetSynchronizer;
                     // NewTarget is not checked and so always counts as writable.
                     if (Kind == FileAccessorKind.Source)
                     {
@@ -288,7 +287,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         /// </summary>
         public override bool Select(string newFileName)
         {
-            if (Container != null && IsWritableElement)
+            if (Container != null && Kind != FileAccessorKind.NewTarget && IsWritableElement)
             {
                 // The name is stored relative to the base directory, matching how catalog files
                 // are kept in containers.
