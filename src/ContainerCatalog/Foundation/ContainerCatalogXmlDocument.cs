@@ -330,9 +330,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Fou
             {
                 // The target folder is created on demand. FileMode.Create then truncates any
                 // existing file.
-                DirectoryInfo d = new DirectoryInfo(Path.GetDirectoryName(XmlFile));
-                if (!d.Exists)
-                    d.Create();
+                string directoryName = Path.GetDirectoryName(XmlFile);
+                if (!string.IsNullOrEmpty(directoryName) && !Directory.Exists(directoryName))
+                    Directory.CreateDirectory(directoryName);
 
                 FileStream xmlStream = new FileStream(XmlFile, FileMode.Create, FileAccess.Write);
                 xmlWriter = new XmlTextWriter(xmlStream, XmlEncoding);
@@ -474,7 +474,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Fou
             {
                 // Check for XML validation errors
                 if ((UseValidation && ex is XmlException) || ex is FormatException)
+                {
                     ValidateXmlFile();
+                    if (!AnyError)
+                        throw;
+                }
                 else
                     throw;
             }
@@ -673,6 +677,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Fou
         public void PreLoadXmlFile()
         {
             XmlReader xmlReader = null;
+            Comments.Clear();
+            ProcessingInstructions.Clear();
             try
             {
                 //seek xml element
