@@ -392,9 +392,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3 
 				ShortName.WriteAsXml(xmlWriter);
 				xmlWriter.WriteEndElement();
 			}
-			xmlWriter.WriteStartElement("LONG-NAME-1", XmlFormatHelpers.NamespaceUrl);
-			LongName1.WriteAsXml(xmlWriter);
-			xmlWriter.WriteEndElement();
+			if (LongName1 != null) {
+				xmlWriter.WriteStartElement("LONG-NAME-1", XmlFormatHelpers.NamespaceUrl);
+				LongName1.WriteAsXml(xmlWriter);
+				xmlWriter.WriteEndElement();
+			}
 		}
 		public override void ReadFromXml(XmlReader xmlReader) {
 			while (xmlReader.MoveToNextAttribute()) {
