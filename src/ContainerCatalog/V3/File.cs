@@ -209,6 +209,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
             if (!string.IsNullOrWhiteSpace(CreationDate))  { targetFile.CreationDate = CreationDate;           }
             if (!string.IsNullOrWhiteSpace(Type))          { targetFile.Type = Type;                           }
             if (!string.IsNullOrWhiteSpace(MimeType))      { targetFile.MimeType = MimeType;                   }
+            if (!string.IsNullOrWhiteSpace(L))             { targetFile.L = L;                                 }
             // Value is written only when the target has none, so an existing path is never renamed
             // by a merge.
             if (!string.IsNullOrWhiteSpace(Value) && string.IsNullOrWhiteSpace(targetFile.Value))
