@@ -203,11 +203,14 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
                 xmlWriter.WriteString(Id);
                 xmlWriter.WriteEndAttribute();
             }
-            // SHORT-NAME is written without a null check, so a caption with no ShortName throws
-            // here; AddNewSdgCaption does not create one.
-            xmlWriter.WriteStartElement("SHORT-NAME", XmlFormatHelpers.NamespaceUrl);
-            ShortName.WriteAsXml(xmlWriter);
-            xmlWriter.WriteEndElement();
+            // SHORT-NAME is written only when set, as it is optional on read; AddNewSdgCaption
+            // does not create one.
+            if (ShortName != null)
+            {
+                xmlWriter.WriteStartElement("SHORT-NAME", XmlFormatHelpers.NamespaceUrl);
+                ShortName.WriteAsXml(xmlWriter);
+                xmlWriter.WriteEndElement();
+            }
             if (LongName != null)
             {
                 xmlWriter.WriteStartElement("LONG-NAME", XmlFormatHelpers.NamespaceUrl);
