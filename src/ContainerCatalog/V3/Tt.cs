@@ -123,8 +123,12 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
         public override void WriteAsXml(System.Xml.XmlWriter xmlWriter)
         {
             base.WriteAsXml(xmlWriter);
-            // TYPE is always written, even while Type is still null, unlike the optional
+            // TYPE is mandatory: a null Type is reported, unlike the optional
             // attributes, which are skipped when null.
+            if (this.Type == null)
+            {
+                throw new torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.Foundation.CatalogPropertyValueNotSetException("The mandatory property Tt.Type is not set.");
+            }
             xmlWriter.WriteStartAttribute("TYPE");
             xmlWriter.WriteString(this.Type);
             xmlWriter.WriteEndAttribute();
