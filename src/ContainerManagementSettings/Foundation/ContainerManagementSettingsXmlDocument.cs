@@ -382,11 +382,15 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerManagementS
       try
       {
         // A bare file name gives an empty directory name, which DirectoryInfo rejects with an
-        // exception.
-        DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(this.XmlFile));
-        if (!dir.Exists)
+        // exception, so no directory is created for it.
+        string dirName = Path.GetDirectoryName(this.XmlFile);
+        if (!string.IsNullOrEmpty(dirName))
         {
-          dir.Create();
+          DirectoryInfo dir = new DirectoryInfo(dirName);
+          if (!dir.Exists)
+          {
+            dir.Create();
+          }
         }
         FileStream writer = new FileStream(this.XmlFile, FileMode.Create, FileAccess.Write);
 
@@ -536,11 +540,15 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerManagementS
       catch (Exception ex)
       {
         // Precedence is (UseValidation && XmlException) || FormatException, so a FormatException
-        // always triggers validation; the exception itself is then swallowed and the validation
-        // result lands in Messages.
+        // always triggers validation; the exception itself is then swallowed when the validation
+        // result lands in Messages, and passed on when validation finds no error.
         if (this.UseValidation && ex is XmlException || ex is FormatException)    // give additional error information
         {
           this.ValidateXmlFile();
+          if (!AnyError)
+          {
+            throw;
+          }
         }
         else
         {
@@ -767,7 +775,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerManagementS
         }
 
         // Collects comments and processing instructions up to the root element, where the loop
-        // ends; repeated preloads add them again.
+        // ends; repeated preloads replace the earlier ones.
+        Comments.Clear();
+        ProcessingInstructions.Clear();
         while (!xmlReader.EOF && (xmlReader.NodeType != XmlNodeType.Element))
         {
           xmlReader.Read();
