@@ -362,10 +362,14 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
             try
             {
                 // create folder if missing
-                DirectoryInfo xmlFolder = new DirectoryInfo(Path.GetDirectoryName(this.XmlFile));
-                if (!xmlFolder.Exists)
+                string xmlFolderName = Path.GetDirectoryName(this.XmlFile);
+                if (!string.IsNullOrEmpty(xmlFolderName))
                 {
-                    xmlFolder.Create();
+                    DirectoryInfo xmlFolder = new DirectoryInfo(xmlFolderName);
+                    if (!xmlFolder.Exists)
+                    {
+                        xmlFolder.Create();
+                    }
                 }
                 // write XML
                 FileStream _xmlFileStream = new FileStream(this.XmlFile, FileMode.Create, FileAccess.Write);
@@ -521,6 +525,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
                     // gathered so far are therefore replaced by the full validation result, and
                     // the log is written from that result.
                     this.ValidateXmlFile();
+                    if (!this.AnyError)
+                    {
+                        throw;
+                    }
                 }
                 else
                 {
@@ -691,6 +699,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
         public void PreLoadXmlFile()
         {
             XmlReader xmlReader = null;
+            this.Comments.Clear();
+            this.ProcessingInstructions.Clear();
             try
             {
                 FileStream fileStream = new FileStream(this.XmlFile, FileMode.Open, FileAccess.Read);
