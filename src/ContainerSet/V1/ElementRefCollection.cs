@@ -42,9 +42,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.V1
                     }
                 }
 
-                // With no match, the value is added at the end, and null is also added here since
-                // Add does not check for it.
-                Add(value);
+                // With no match, the value is added at the end; null is not added.
+                if (value != null)
+                {
+                    Add(value);
+                }
             }
         }
         #endregion
