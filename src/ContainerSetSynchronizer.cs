@@ -180,13 +180,13 @@ public class ContainerSetSynchronizer : SynchronizerBase
     foreach ( ISynchronizer synchronizer in Children )
       {
       ContainerSynchronizer containerSynchronizer = synchronizer as ContainerSynchronizer;
-      // Names are matched as a prefix, so a child whose container name starts with the given name
+      // Names are matched exactly, so only a child whose container name equals the given name
       // is paired. Target containers are checked before source containers in each child.
-      if (containerSynchronizer.TargetContainer != null && containerSynchronizer.TargetContainer.Name.StartsWith(name))
+      if (containerSynchronizer.TargetContainer != null && containerSynchronizer.TargetContainer.Name == name)
         {
         return containerSynchronizer;
         }
-      else if (containerSynchronizer.SourceContainer != null && containerSynchronizer.SourceContainer.Name.StartsWith(name))
+      else if (containerSynchronizer.SourceContainer != null && containerSynchronizer.SourceContainer.Name == name)
         {
         return containerSynchronizer;
         }
