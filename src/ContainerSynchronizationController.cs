@@ -182,14 +182,22 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
 
             sourceCatalogFile = ContainerApiHelpers.AddExtension(sourceCatalogFile, ".cts", ".ctlg");
             targetContainerSetFile = ContainerApiHelpers.AddExtension(targetContainerSetFile, ".cts", ".ctlg");
+            if (sourceCatalog == null)
+            {
+                sourceCatalog = ContainerApiHelpers.ReadContainerCatalogXmlFile(sourceCatalogFile);
+                if (sourceCatalog == null)
+                {
+                    return;
+                }
+            }
             if (!string.IsNullOrEmpty(sourceCatalogFile))
             {
                 // A source catalog whose file does not exist on disk is treated as virtual, so it
                 // is validated below against the given file name instead of being read from it.
                 if (!(new FileInfo(sourceCatalogFile).Exists))
                 {
-                    // This branch dereferences sourceCatalog, so callers of this overload must
-                    // pass a non-null catalog whenever a source catalog file name is given.
+                    // This branch dereferences sourceCatalog, which is non-null here because a
+                    // missing catalog is read from the file above.
                     sourceCatalog.IsVirtual = true;
                 }
                 else if (WorkflowManager.ApplicationName == "TargetLink")
