@@ -257,7 +257,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.Fo
             try
             {
                 // create or overwrite the output file
-                DirectoryInfo fileDirectory = new DirectoryInfo(Path.GetDirectoryName(XmlFile));
+                DirectoryInfo fileDirectory = new DirectoryInfo(Path.GetDirectoryName(Path.GetFullPath(XmlFile)));
                 if (!fileDirectory.Exists)
                 {
                     fileDirectory.Create();
@@ -411,6 +411,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.Fo
                 {
                     // validate and perform some preliminary checks
                     ValidateXmlFile();
+                    if (!AnyError)
+                    {
+                        // pass the exception to the caller
+                        throw;
+                    }
                 }
                 else
                 {
@@ -616,6 +621,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.Fo
                         XmlEncoding = Encoding.UTF32;
                     }
                 }
+
+                Comments.Clear();
+                ProcessingInstructions.Clear();
 
                 // read comments and processing instructions before the root element
                 while (!reader.EOF && reader.NodeType != XmlNodeType.Element)
