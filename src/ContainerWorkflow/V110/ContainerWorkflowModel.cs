@@ -1231,9 +1231,11 @@ public class DirectoryConfiguration : ContainerWorkflowObject, IConditionalEleme
         {   // Member method        
             // The expression is shared, so the last context assigned stays attached to it. This is
             // null until Initialize has run, and it stays null when parsing failed.
+            // Without an expression the condition is treated as not met.
+            if (ConditionExpression1 == null)
+                return false;
             ConditionExpression1.Context = context;
 
-            // Throws a NullReferenceException when Initialize has not run or parsing failed.
             return ConditionExpression1.ValueAsBool;
         }  // Member method
 
@@ -1245,6 +1247,8 @@ public class DirectoryConfiguration : ContainerWorkflowObject, IConditionalEleme
         /// <remarks> Resets the Context attribute of the <code>IExpression</code> object using the given context.</remarks>
         public bool EvaluateCondition2(IWorkflowContext context)
         {   // Member method        
+            if (ConditionExpression2 == null)
+                return false;
             ConditionExpression2.Context = context;
 
             return ConditionExpression2.ValueAsBool;
