@@ -347,6 +347,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
       {
          // ConditionExpression1 is only set by Initialize and stays null if the condition failed
          // to parse.
+         if (ConditionExpression1 == null)
+         {
+            return false;
+         }
          ConditionExpression1.Context = context;
          return ConditionExpression1.ValueAsBool;
       }
@@ -356,6 +360,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
       /// </summary>
       public bool EvaluateCondition2(IWorkflowContext context)
       {
+         if (ConditionExpression2 == null)
+         {
+            return false;
+         }
          ConditionExpression2.Context = context;
          return ConditionExpression2.ValueAsBool;
       }
