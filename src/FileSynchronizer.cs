@@ -141,6 +141,13 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
           }
           catch
           {
+            try
+            {
+              isDirectory = string.IsNullOrEmpty(System.IO.Path.GetExtension(path));
+            }
+            catch
+            {
+            }
           }
           if (isDirectory)
           {
