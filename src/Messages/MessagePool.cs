@@ -117,6 +117,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Messages
 		/// </summary>
 		public static void Clear()
 		{
+			_numOfWarningsAndErrors++;
 			CurrentContext = null;
 			RootMessageContext.Children.Clear();
 		}
