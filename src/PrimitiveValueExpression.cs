@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.XPath;
@@ -68,17 +69,20 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
             }
 
             // Tokens starting with a digit, plus or minus and without a dot are parsed as int;
-            // non-numeric text such as "1a" makes int.Parse throw.
+            // non-numeric or out-of-range text such as "1a" leaves the value null.
             if (!token.Contains(".") && "01234567890+-".Contains(token.Substring(0, 1)))
             {
-                primitiveValue = int.Parse(token);
+                int intValue;
+                if (int.TryParse(token, out intValue))
+                {
+                    primitiveValue = intValue;
+                }
             }
 
-            // Parsing uses the current culture, so a dot may not be the decimal separator in some
-            // locales.
+            // Parsing uses the invariant culture, so a dot is always the decimal separator.
             if (token.Contains(".") && "01234567890+-.".Contains(token.Substring(0, 1)))
             {
-                primitiveValue = double.Parse(token);
+                primitiveValue = double.Parse(token, CultureInfo.InvariantCulture);
             }
 
             if (primitiveValue == null)
