@@ -42,10 +42,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Security
             List<KeyValuePair<string, string>> enumerableList =
                 ContainerApiHelpers.GetAdminDataFromCatalog(catalog, "Checksums");
 
-            // nothing to check
+            // no signature to check
             if (enumerableList.Count == 0)
             {
-                return true;
+                return false;
             }
 
             // check the signatures  
