@@ -132,6 +132,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         double parsedNumber;
 
         if (double.TryParse((string)value,
+                            NumberStyles.Float | NumberStyles.AllowThousands,
+                            numberFormatInfo,
                             out parsedNumber))
         {
           return parsedNumber;
