@@ -19,9 +19,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ZipContainer
         {
             IList<Uri> uriList = new List<Uri>();
 
-            // Opens the package with default mode, not the read-only mode used by the extract
-            // methods.
-            Package package = Package.Open(path);
+            // Opens the package in the same read-only mode used by the extract methods.
+            Package package = Package.Open(path, FileMode.Open, FileAccess.Read);
            
             PackagePartCollection packageParts = package.GetParts();
            
