@@ -30,9 +30,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
                         return;
                     }
                 }
-                // When no name matches, the value is appended, even if it is null; a null value
-                // then makes Add throw at ParentElement.
-                Add(value);
+                // When no name matches, the value is appended; null is not added.
+                if (value != null)
+                    Add(value);
             }
         }
         #endregion

@@ -92,8 +92,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerCatalog.V3
                         return;
                     }
                 }
-                // Add also sets the parent of the appended item.
-                Add(value);
+                // Add also sets the parent of the appended item; null is not added.
+                if (value != null)
+                {
+                    Add(value);
+                }
             }
         }
 
