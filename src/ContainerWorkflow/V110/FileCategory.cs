@@ -597,7 +597,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
       public bool EvaluateCondition1(IWorkflowContext context)
       {
          // The expression is only built by Initialize; calling this earlier, or after a failed
-         // parse, finds ConditionExpression1 null.
+         // parse, finds ConditionExpression1 null, and the condition is not met.
+         if (ConditionExpression1 == null)
+         {
+            return false;
+         }
          ConditionExpression1.Context = context;
          return ConditionExpression1.ValueAsBool;
       }
@@ -607,6 +611,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
       /// </summary>
       public bool EvaluateCondition2(IWorkflowContext context)
       {
+         if (ConditionExpression2 == null)
+         {
+            return false;
+         }
          ConditionExpression2.Context = context;
          return ConditionExpression2.ValueAsBool;
       }

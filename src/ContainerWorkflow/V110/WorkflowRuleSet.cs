@@ -199,16 +199,24 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V1
 	    }
 
 	    /// <summary>
-	    /// Throws if Initialize has not run or if the condition failed to parse.
+	    /// Gives false if Initialize has not run or if the condition failed to parse.
 	    /// </summary>
 	    public bool EvaluateCondition1(IWorkflowContext context)
 	    {
+	        if (ConditionExpression1 == null)
+	        {
+	            return false;
+	        }
 	        ConditionExpression1.Context = context;
 	        return ConditionExpression1.ValueAsBool;
 	    }
 
 	    public bool EvaluateCondition2(IWorkflowContext context)
 	    {
+	        if (ConditionExpression2 == null)
+	        {
+	            return false;
+	        }
 	        ConditionExpression2.Context = context;
 	        return ConditionExpression2.ValueAsBool;
 	    }
