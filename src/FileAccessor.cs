@@ -308,10 +308,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         /// <remarks>This function only updates the catalog file entry!!</remarks>
         public override bool Select(string newFileName)
         {
-            if (IsWritableElement)
+            if (Kind != FileAccessorKind.NewTarget && IsWritableElement)
             {
-                // The catalog stores the path relative to the catalog directory. For NewTarget the
-                // value goes to a temporary File and is lost.
+                // The catalog stores the path relative to the catalog directory. NewTarget is
+                // refused, as its File is built anew on every read.
                 File.Value = UriTools.GetRelativeFileName(BaseDirectory, newFileName);
                 return true;
             }
