@@ -101,11 +101,14 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             Assert.False(document.AnyWarning, MessagePool.GetMessageText());
 
             document.XmlFile = Path.Combine(NewFolder(), "Copy.ctw");
+            document.ProcessingInstructions.Add("editor", "ctw");
             document.SaveXmlFile();
             var copy = new ContainerWorkflowXmlDocument(document.XmlFile);
             copy.LoadXmlFile();
+            copy.LoadXmlFile();
 
             Assert.False(copy.AnyWarning, MessagePool.GetMessageText());
+            Assert.Equal("ctw", copy.ProcessingInstructions.Single().Value);
             Assert.Equal(ContainerWorkflowXmlDocument.WriteXmlString(document.RootElement, "ContainerWorkflow"),
                 ContainerWorkflowXmlDocument.WriteXmlString(copy.RootElement, "ContainerWorkflow"));
         }

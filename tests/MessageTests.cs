@@ -36,8 +36,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
                 MessagePool.NumOfMessagesToBeDisplayed = 10;
             }
 
+            Assert.True(MessagePool.RootMessageContext.AnyError);
             MessagePool.Clear();
             Assert.Equal(string.Empty, MessagePool.GetMessageText());
+            Assert.False(MessagePool.RootMessageContext.AnyError);
         }
 
         [Fact]

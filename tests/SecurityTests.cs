@@ -18,6 +18,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             string catalogFile = Path.Combine(CopyData("Source"), "Containers/Ecu1/Ecu1.ctlg");
             var key = new RSACryptoServiceProvider(1024);
             V3.Catalog catalog = ContainerApiHelpers.ReadContainerCatalogXmlFileWithoutExtendedValidation(catalogFile);
+            Assert.False(new CatalogSignaturChecking(catalog).CheckCatalogSignature(key.ExportParameters(false)));
             new LateCatalogSecuritySignator(catalog).SignCatalog(key.ExportParameters(true));
             new ContainerCatalogXmlDocument(catalogFile) { RootElement = catalog }.SaveXmlFile();
 

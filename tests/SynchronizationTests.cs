@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.V1;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerWorkflow.V110;
 using torneTec.SystemDesk.ContainerManager.ContainerApi.Messages;
 using Xunit;
@@ -88,6 +89,33 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
 
             Assert.Equal("<AUTOSAR>changed</AUTOSAR>", System.IO.File.ReadAllText(TargetFile("Ecu1/Autosar/Ecu1.arxml")));
             Assert.Equal(new[] { TargetFile("Ecu1/Autosar/Ecu1.arxml") }, controller.UpdatedAutosarFiles);
+        }
+
+        [Fact]
+        public void TheFullInitializeReadsAMissingCatalogFromItsFile()
+        {
+            ContainerSynchronizationController controller = Synchronize(c => c.Initialize(Path.Combine(_source, "Containers/Ecu1/Ecu1.ctlg"), _target, null, null, null));
+
+            Assert.Equal(new[] { TargetFile("Ecu1/A2L/Ecu1.a2l") }, controller.UpdatedA2lFiles);
+        }
+
+        [Fact]
+        public void ContainersPairByTheirWholeNameAndEverySourceFileKeepsItsNode()
+        {
+            var target = new ContainerSetType();
+            target.Containers.AddNew().CatalogFile = "Ecu10/Ecu10.ctlg";
+            target.Containers.AddNew().CatalogFile = "Ecu1/Ecu1.ctlg";
+            var source = new ContainerSetType();
+            source.Containers.AddNew().CatalogFile = "Ecu1/Ecu1.ctlg";
+            var containers = new ContainerSetSynchronizer { SourceContainerSet = source, TargetContainerSet = target };
+            containers.Initialize();
+            Assert.Equal("Ecu1", containers.Children.OfType<ContainerSynchronizer>().Single(c => c.SourceContainer != null).TargetContainer.Name);
+
+            V3.Ablock ablock = ContainerApiHelpers.ReadContainerCatalogXmlFile(Path.Combine(_source, "Containers/Ecu1/Ecu1.ctlg")).Ablocks.AblockCollection[0];
+            ablock.Files.FileCollection.AddNew().Value = "Backup/Ecu1.arxml";
+            var files = new AblockSynchronizer(null) { SourceAblock = ablock };
+            files.Initialize();
+            Assert.Equal(4, files.Children.Count);
         }
 
         [Fact]
