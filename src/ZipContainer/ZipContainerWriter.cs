@@ -38,18 +38,16 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ZipContainer
             // get the directory name of the catalog. All other files are referred to this directory
             var catalogFileInfo = new FileInfo(path);
 
-            var relativeDllUri = new Uri(catalogFileInfo.DirectoryName + "//");
+            var catalogDirectoryUri = new Uri(catalogFileInfo.DirectoryName + "//");
 
             var listOfFiles = new List<FileInfo>();
 
-            string pageJsCatalog = path;
-
             // get all files, whic are included in the catalog
-            var files = ContainerApiHelpers.GetAllFilesFromCatalog(pageJsCatalog, false);
+            var files = ContainerApiHelpers.GetAllFilesFromCatalog(path, false);
 
             if (files != null)
             {
-                listOfFiles.Add(new FileInfo(pageJsCatalog));
+                listOfFiles.Add(new FileInfo(path));
 
                 for (int i = 0; i < files.Count; i++)
                 {
@@ -72,7 +70,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ZipContainer
 
                     // make uris relative to package.
                     var partName = new Uri(
-                        relativeDllUri.MakeRelativeUri(tmpUri).OriginalString.Substring(2), 
+                        catalogDirectoryUri.MakeRelativeUri(tmpUri).OriginalString.Substring(2), 
                         UriKind.Relative
                         );
 
