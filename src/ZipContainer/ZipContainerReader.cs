@@ -70,7 +70,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ZipContainer
             IList<Uri> allFilesInContainer = GetIncludingURIs();
             for ( int i = 0; i < allFilesInContainer.Count; i++ )
             {
-                if ( allFilesInContainer[i].OriginalString.ToString().EndsWith( ".ctlg" ) )
+                if ( allFilesInContainer[i].OriginalString.EndsWith( ".ctlg" ) )
                 {
                     return allFilesInContainer[i];
                 }

@@ -62,7 +62,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ZipContainer
 
             for (int i = 0; i <= uriList.Count - 1; i++)
             {
-                if (uriList[i].OriginalString.ToString().EndsWith(".ctlg"))
+                if (uriList[i].OriginalString.EndsWith(".ctlg"))
                 {
                     return uriList[i];
                 }

@@ -84,7 +84,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
             {
                 // Walks the whole underlying collection on every call, counting only TSub entries.
                 int count = 0;
-                IEnumerator en = ChoiceCollection.GetEnumerator() as IEnumerator;
+                IEnumerator en = ChoiceCollection.GetEnumerator();
                 while (en.MoveNext())
                 {
                     if ((en.Current as TChoice) as TSub != null)
@@ -117,13 +117,13 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
             // Matches are gathered first and removed afterwards, so the underlying collection is
             // not changed while it is being enumerated. Entries of other types stay.
             IList<IContainerSetObjectBase> items = new List<IContainerSetObjectBase>();
-            IEnumerator en = ChoiceCollection.GetEnumerator() as IEnumerator;
+            IEnumerator en = ChoiceCollection.GetEnumerator();
             while (en.MoveNext())
             {
                 if ((en.Current as TChoice) as TSub != null)
                     items.Add(en.Current as IContainerSetObjectBase);
             }
-            IEnumerator en1 = items.GetEnumerator() as IEnumerator;
+            IEnumerator en1 = items.GetEnumerator();
             while (en1.MoveNext())
                 ChoiceCollection.Remove(en1.Current as IContainerSetObjectBase);
         }

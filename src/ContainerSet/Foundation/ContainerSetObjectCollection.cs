@@ -119,7 +119,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.ContainerSet.Foundat
             // visited at the same level.
             visitor.CurrentLevel++;
 
-            IEnumerator enumerator = (IEnumerator)this.GetEnumerator();
+            IEnumerator enumerator = this.GetEnumerator();
             // The level is checked on every step, so a visitor that changes its levels during a
             // visit can stop the rest of the items.
             while (visitor.CurrentLevel <= visitor.MaxLevel && enumerator.MoveNext())
