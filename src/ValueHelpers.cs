@@ -82,9 +82,11 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
       {
         double parsedNumber;
 
-        // The parse uses the current culture, so a decimal separator in the string depends on OS
-        // locale, unlike Float64ToString, which always formats invariantly.
-        if (double.TryParse((string)value, out parsedNumber))
+        // The parse uses the invariant culture, as Float64ToString formats.
+        if (double.TryParse((string)value,
+                            NumberStyles.Float | NumberStyles.AllowThousands,
+                            numberFormatInfo,
+                            out parsedNumber))
         {
           return (int)parsedNumber;
         }
