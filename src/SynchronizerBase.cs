@@ -134,20 +134,19 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
             {
               isDirectory = true;
             }
-            else if (string.IsNullOrEmpty(System.IO.Path.GetExtension(path)))
+          }
+          catch
+          {
+          }
+          try
+          {
+            if (!isDirectory && string.IsNullOrEmpty(System.IO.Path.GetExtension(path)))
             {
               isDirectory = true;
             }
           }
           catch
           {
-            try
-            {
-              isDirectory = string.IsNullOrEmpty(System.IO.Path.GetExtension(path));
-            }
-            catch
-            {
-            }
           }
           if (isDirectory)
           {
