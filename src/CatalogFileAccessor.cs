@@ -287,7 +287,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         /// </summary>
         public override bool Select(string newFileName)
         {
-            if (Container != null && Kind != FileAccessorKind.NewTarget && IsWritableElement)
+            if (Kind != FileAccessorKind.NewTarget && Container != null && IsWritableElement)
             {
                 // The name is stored relative to the base directory, matching how catalog files
                 // are kept in containers.
