@@ -575,8 +575,12 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
                 return true;
             }
             string parentDirectory = Path.GetDirectoryName(directoryName);
-            // When the path runs out of parents, GetDirectoryName returns null, the recursion
-            // fails, and false is passed back up.
+            // When the path runs out of parents, GetDirectoryName returns null or an empty
+            // string, and false is passed back up.
+            if (string.IsNullOrEmpty(parentDirectory))
+            {
+                return false;
+            }
             if (ContainerApiHelpers.CreateDirectory(parentDirectory) == true)
             {
                 Directory.CreateDirectory(directoryName);

@@ -28,6 +28,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             string deep = Path.Combine(folder, "a", "b", "c");
             Assert.True(ContainerApiHelpers.CreateDirectory(deep));
             Assert.True(Directory.Exists(deep));
+            Assert.False(ContainerApiHelpers.CreateDirectory(Path.Combine(Guid.NewGuid().ToString("N"), "a")));
         }
 
         [Fact]
