@@ -606,9 +606,8 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
             }
             else
             {
-                // Without an extension only the name is returned, so any directory part of the
-                // path is dropped in this branch.
-                return fileInfo.Name;
+                // Without an extension the name is returned as given, with its directory part.
+                return fileName;
             }
         }
 

@@ -17,7 +17,7 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             Assert.Equal("/x/d.ctlg", UriTools.GetAbsoluteFileName("/p/a/b", "/x/d.ctlg"));
             Assert.Equal("../c/d e.ctlg", UriTools.GetRelativeFileName("/p/a/b", "/p/a/c/d e.ctlg"));
             Assert.Equal("/p/a/b", ContainerApiHelpers.GetBaseName("/p/a/b.ctlg"));
-            Assert.Equal("b", ContainerApiHelpers.GetBaseName("/p/a/b"));
+            Assert.Equal("/p/a/b", ContainerApiHelpers.GetBaseName("/p/a/b"));
             Assert.Equal("/p/Set", ContainerApiHelpers.GetBaseName("/p/Set.CTS", ".cts"));
             Assert.Equal("/p/Set.xml", ContainerApiHelpers.GetBaseName("/p/Set.xml", ".cts"));
             Assert.Equal("/p/Set.cts", ContainerApiHelpers.AddExtension("/p/Set", ".cts"));
