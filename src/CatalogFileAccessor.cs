@@ -305,7 +305,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         /// <param name="newFileName">The new name in full path or relative to the catalog file.</param>
         public override bool MoveTo(string newFileName)
         {
-            if (!IsWritableElement)
+            // NewTarget is refused, as its name is built anew on every read and would not keep
+            // the new one.
+            if (Kind == FileAccessorKind.NewTarget || !IsWritableElement)
             {
                 new Messages.ElementNotWritableMessage("Container").Submit();
                 return false;

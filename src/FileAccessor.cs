@@ -325,7 +325,9 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi
         /// <remarks>This function only updates the catalog file entry!!</remarks>
         public override bool MoveTo(string newFileName)
         {
-            if (!IsWritableElement)
+            // NewTarget is refused, as its name is built anew on every read and would not keep
+            // the new one.
+            if (Kind == FileAccessorKind.NewTarget || !IsWritableElement)
             {
                 new ContainerManager.ContainerApi.Messages.ElementNotWritableMessage("Container").Submit();
                 return false;

@@ -77,6 +77,10 @@ namespace torneTec.SystemDesk.ContainerManager.ContainerApi.Tests
             Assert.Equal(new[] { TargetFile("Ecu1/A2L/Ecu1.a2l") }, controller.UpdatedA2lFiles);
             Assert.Contains(MessagePool.RootMessageContext.AllChildren, m => m.TlMessageText.StartsWith("Synchronizing container catalogs "));
             Assert.Equal(new[] { Path.Combine(_source, "Source.cts") }, ContainerApiHelpers.GetAssociatedContainerSetFiles(_target));
+
+            Assert.False(All(controller.ContainerSetSynchronizer).OfType<ContainerSynchronizer>().First(c => c.SourceContainer != null).NewTargetCatalogFileAccessor.MoveTo("Moved.ctlg"));
+            Assert.False(FileOf(controller, "Ecu1.arxml").NewTargetFileAccessor.MoveTo("Moved.arxml"));
+            Assert.True(System.IO.File.Exists(TargetFile("Ecu1/Ecu1.ctlg")) && System.IO.File.Exists(TargetFile("Ecu1/Autosar/Ecu1.arxml")));
         }
 
         [Fact]
